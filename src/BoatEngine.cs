@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Pushes the boat every frame, so the force grows with frame rate.
+/// Pushes the boat every physics step.
 /// </summary>
 public class BoatEngine : MonoBehaviour
 {
@@ -15,8 +15,8 @@ public class BoatEngine : MonoBehaviour
         
     }
 
-    // Update is called once per frame
-    void Update()
+    // FixedUpdate is called once per physics step
+    void FixedUpdate()
     {
         // Relative force, so the (5, 4) direction turns with the boat's rotation.
         boat.AddRelativeForce(new Vector2(5, 4) * speed); 

@@ -15,10 +15,10 @@ public class SiderScrollerForce : MonoBehaviour
         
     }
 
-    // Update is called once per frame
-    void Update()
+    // FixedUpdate is called once per physics step
+    void FixedUpdate()
     {
-        // Force is added every frame along this object's right axis.
+        // Force is added every physics step along this object's right axis.
         fish.AddForce(transform.right * speed);
     }
 }

@@ -84,21 +84,21 @@ public class magnet : MonoBehaviour
             // at 2 units it is 12 times.
             Vector2 toCenter = -distanceToCenter * 1.5f * powerClick * Mathf.Abs(distanceToCenter.magnitude) * Mathf.Abs(distanceToCenter.magnitude);
 
-            circleRb.AddForce(toCenter);
+            circleRb.AddForce(toCenter * (Time.deltaTime / Time.fixedDeltaTime));
 
 
             if (left != null)
             {
                 // Sqrt of speed, so a ball moving at 4 lifts its neighbour by 2 times 0.18, which
                 // is 0.36.
-                left.circleRb.AddForce(Vector2.up * Mathf.Sqrt(velocity) * wavesize);
+                left.circleRb.AddForce(Vector2.up * Mathf.Sqrt(velocity) * wavesize * (Time.deltaTime / Time.fixedDeltaTime));
 
             }
 
             // The right neighbour is lifted only while this ball moves slower than 3.
             if (right != null && velocity < 3f)
             {
-                right.circleRb.AddForce(Vector2.up * Mathf.Sqrt(velocity) * wavesize);
+                right.circleRb.AddForce(Vector2.up * Mathf.Sqrt(velocity) * wavesize * (Time.deltaTime / Time.fixedDeltaTime));
             }
         } else
         {
@@ -106,7 +106,7 @@ public class magnet : MonoBehaviour
             // offset.
             circleRb.velocity = Vector2.zero;
             Vector2 toCenter = -distanceToCenter * 5;
-            circleRb.AddForce(toCenter);
+            circleRb.AddForce(toCenter * (Time.deltaTime / Time.fixedDeltaTime));
 
         }
 

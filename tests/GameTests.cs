@@ -94,6 +94,12 @@ public class GameTests
         Run(1);
         Assert.Equal(0f, ball.velocity.x);
         Assert.Equal(-15 * Engine.deltaTime, ball.velocity.y, 3);
+
+        // Two frames of half a physics step pull as hard as one frame of a whole step.
+        Engine.frameTime = Engine.deltaTime / 2;
+        ball.transform.position = new Vector3(0.1f, 3, 0);
+        Run(2);
+        Assert.Equal(-15 * Engine.deltaTime, ball.velocity.y, 3);
     }
 
     /// <summary>
@@ -172,7 +178,7 @@ public class GameTests
     }
 
     [Fact]
-    public void BoatEngineDrivesTheBoatEveryFrame()
+    public void BoatEngineDrivesTheBoatEveryPhysicsStep()
     {
         GameObject boat = Make("BoatPrefab");
         BoatEngine boatEngine = boat.AddComponent<BoatEngine>();
@@ -181,6 +187,11 @@ public class GameTests
         Run(2);
         Assert.Equal(2 * 2 * 5 * Engine.deltaTime, boatEngine.boat.velocity.x, 4);
         Assert.Equal(2 * 2 * 4 * Engine.deltaTime, boatEngine.boat.velocity.y, 4);
+
+        // The push is per physics step, however many frames it takes.
+        Engine.frameTime = Engine.deltaTime / 2;
+        Run(4);
+        Assert.Equal(4 * 2 * 5 * Engine.deltaTime, boatEngine.boat.velocity.x, 4);
     }
 
     [Fact]
@@ -234,5 +245,9 @@ public class GameTests
         force.speed = 3;
         Run(2);
         Assert.Equal((2 * 3 * Engine.deltaTime, 0f), (force.fish.velocity.x, force.fish.velocity.y));
+
+        Engine.frameTime = Engine.deltaTime / 2;
+        Run(4);
+        Assert.Equal(4 * 3 * Engine.deltaTime, force.fish.velocity.x, 4);
     }
 }

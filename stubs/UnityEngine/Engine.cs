@@ -12,6 +12,10 @@ namespace UnityEngine
         /// <summary>Seconds of one physics step.</summary>
         public const float deltaTime = 0.02f;
 
+        /// <summary>Seconds of one frame: each frame runs as many physics steps as the time passed holds.</summary>
+        public static float frameTime = deltaTime;
+        private static float unstepped;
+
         internal static readonly List<GameObject> scene = new List<GameObject>();
         internal static readonly List<GameObject> destroyed = new List<GameObject>();
 
@@ -26,13 +30,16 @@ namespace UnityEngine
         {
             scene.Clear();
             destroyed.Clear();
+            frameTime = deltaTime;
+            unstepped = 0;
             Input.Hold();
         }
 
         /// <summary>
         /// Runs one frame with these keys held: Start on the scripts not yet started, Update on the
-        /// started ones, one physics step, then the frame's Destroys. Only enabled scripts of objects
-        /// active in the hierarchy run; an object made during the frame starts in the next one.
+        /// started ones, the physics steps that the frame's time holds (FixedUpdate on the started
+        /// scripts, then the step), then the frame's Destroys. Only enabled scripts of objects active
+        /// in the hierarchy run; an object made during the frame starts in the next one.
         /// </summary>
         public static void RunFrame(params KeyCode[] held)
         {
@@ -45,8 +52,13 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour script in scripts.Where(s => s.started && Runs(s)))
                 Call(script, "Update");
-            foreach (Component component in scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).ToList())
-                component.Step(deltaTime);
+            for (unstepped += frameTime; unstepped >= deltaTime; unstepped -= deltaTime)
+            {
+                foreach (MonoBehaviour script in scripts.Where(s => s.started && Runs(s)))
+                    Call(script, "FixedUpdate");
+                foreach (Component component in scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).ToList())
+                    component.Step(deltaTime);
+            }
             foreach (GameObject gone in destroyed)
             {
                 gone.transform.parent = null;
@@ -84,6 +96,12 @@ namespace UnityEngine
         public static bool GetKeyDown(KeyCode key) => down.Contains(key);
         public static bool GetKey(KeyCode key) => held.Contains(key);
         public static bool anyKeyDown => down.Count > 0;
+    }
+
+    public static class Time
+    {
+        public static float deltaTime => Engine.frameTime;
+        public static float fixedDeltaTime => Engine.deltaTime;
     }
 
     public enum KeyCode { A, S, D, F, G, H, J, K, L, Period, Comma, M, N, B, V, C, X, Z, Semicolon, Slash, Quote, Space }

@@ -104,7 +104,7 @@ namespace UnityEngine
         public bool enabled { get; set; } = true;
     }
 
-    /// <summary>A script: the engine's loop calls its Start and Update, found by name.</summary>
+    /// <summary>A script: the engine's loop calls its Start, Update and FixedUpdate, found by name.</summary>
     public class MonoBehaviour : Behaviour
     {
         internal bool started;

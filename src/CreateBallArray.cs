@@ -13,7 +13,7 @@ public class CreateBallArray : MonoBehaviour
     private bool instantiated;
     private Vector2 vectPos; 
 
-    private GameObject haveForLater;
+    private GameObject spawnedArray;
 
 
     private void Start()
@@ -33,8 +33,8 @@ public class CreateBallArray : MonoBehaviour
             // Guards against spawning a second copy on every frame in range.
             if (!instantiated)
             {
-                haveForLater = Instantiate(continuousArray, vectPos, Quaternion.identity);
-                haveForLater.transform.parent = transform;
+                spawnedArray = Instantiate(continuousArray, vectPos, Quaternion.identity);
+                spawnedArray.transform.parent = transform;
                 instantiated = true;
             }
                 // Assumes the spawned array is child 0; any earlier child would be toggled

@@ -7,7 +7,7 @@ public class Epicenters : MonoBehaviour
 {
     // variables first
 
-    private Vector2 vectStuff;
+    private Vector2 offsetFromEpi;
     private float distanceToEpi;
     private Vector2 originalPos;
     public GameObject circle;
@@ -20,8 +20,8 @@ public class Epicenters : MonoBehaviour
         originalPos = circle.transform.position;
         // Needs an object named "Epicenters (1)" in the scene, or Find returns null and this
         // throws.
-        vectStuff = originalPos - (Vector2)GameObject.Find("Epicenters (1)").transform.position;
-        distanceToEpi = vectStuff.magnitude;
+        offsetFromEpi = originalPos - (Vector2)GameObject.Find("Epicenters (1)").transform.position;
+        distanceToEpi = offsetFromEpi.magnitude;
     }
 
     // Update is called once per frame

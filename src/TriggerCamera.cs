@@ -6,16 +6,16 @@ using UnityEngine;
 public class TriggerCamera : MonoBehaviour
 {
     public GameObject boat;
-    private ObjectToFollow boat1;
+    private ObjectToFollow cameraFollow;
 
 
     // Start is called before the first frame update
     void Start()
     {
         // Needs an ObjectToFollow on the main camera, or the next line throws.
-        boat1 = Camera.main.GetComponent<ObjectToFollow>();
+        cameraFollow = Camera.main.GetComponent<ObjectToFollow>();
 
-            boat1.enabled = false;
+            cameraFollow.enabled = false;
     }
 
     // Update is called once per frame

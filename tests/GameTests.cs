@@ -83,7 +83,7 @@ public class GameTests
 
         ball.transform.position += new Vector3(0, 1, 0);
         Run(1);
-        Assert.Equal(-1.5f * Engine.deltaTime, ball.velocity.y, 5);
+        Assert.Equal(-1.5f * Engine.fixedDeltaTime, ball.velocity.y, 5);
         Assert.Equal(0f, left.velocity.y);
         Run(1);
         Assert.True(left.velocity.y > 0);
@@ -93,13 +93,13 @@ public class GameTests
         ball.velocity = new Vector2(1, 7);
         Run(1);
         Assert.Equal(0f, ball.velocity.x);
-        Assert.Equal(-15 * Engine.deltaTime, ball.velocity.y, 3);
+        Assert.Equal(-15 * Engine.fixedDeltaTime, ball.velocity.y, 3);
 
         // Two frames of half a physics step pull as hard as one frame of a whole step.
-        Engine.frameTime = Engine.deltaTime / 2;
+        Engine.frameTime = Engine.fixedDeltaTime / 2;
         ball.transform.position = new Vector3(0.1f, 3, 0);
         Run(2);
-        Assert.Equal(-15 * Engine.deltaTime, ball.velocity.y, 3);
+        Assert.Equal(-15 * Engine.fixedDeltaTime, ball.velocity.y, 3);
     }
 
     /// <summary>
@@ -115,14 +115,14 @@ public class GameTests
         Rigidbody2D ball = (Rigidbody2D)fields[0].GetValue(machine), next = (Rigidbody2D)fields[1].GetValue(machine);
 
         Run(1, first, second);
-        Assert.Equal(waveStrength * Engine.deltaTime, ball.velocity.y, 4);
-        Assert.Equal(waveStrength * Engine.deltaTime, next.velocity.y, 4);
+        Assert.Equal(waveStrength * Engine.fixedDeltaTime, ball.velocity.y, 4);
+        Assert.Equal(waveStrength * Engine.fixedDeltaTime, next.velocity.y, 4);
 
         ball.transform.position = new Vector2(0, height + 0.1f);
         Run(1);
         Run(1, first, second);
-        Assert.Equal(2 * waveStrength * Engine.deltaTime, ball.velocity.y, 4);
-        Assert.Equal(waveStrength * Engine.deltaTime, next.velocity.y, 4);
+        Assert.Equal(2 * waveStrength * Engine.fixedDeltaTime, ball.velocity.y, 4);
+        Assert.Equal(waveStrength * Engine.fixedDeltaTime, next.velocity.y, 4);
     }
 
     [Fact]
@@ -148,7 +148,7 @@ public class GameTests
         Make("Epicenters (1)", 20);
         Rigidbody2D near = EpicenterCircle(20.5f), far = EpicenterCircle(23.14f);
         Run(1, KeyCode.A);
-        Assert.Equal(5 * Mathf.Sin(0.5f + 1.57f) * Engine.deltaTime, near.velocity.y, 4);
+        Assert.Equal(5 * Mathf.Sin(0.5f + 1.57f) * Engine.fixedDeltaTime, near.velocity.y, 4);
         Assert.True(far.velocity.y < 0);
     }
 
@@ -159,7 +159,7 @@ public class GameTests
         Pulse pulse = square.AddComponent<Pulse>();
         pulse.SquareRb = square.AddComponent<Rigidbody2D>();
         Run(2, KeyCode.Z);
-        Assert.Equal(500 * Engine.deltaTime, pulse.SquareRb.velocity.y, 4);
+        Assert.Equal(500 * Engine.fixedDeltaTime, pulse.SquareRb.velocity.y, 4);
     }
 
     [Fact]
@@ -185,13 +185,13 @@ public class GameTests
         boatEngine.boat = boat.AddComponent<Rigidbody2D>();
         boatEngine.speed = 2;
         Run(2);
-        Assert.Equal(2 * 2 * 5 * Engine.deltaTime, boatEngine.boat.velocity.x, 4);
-        Assert.Equal(2 * 2 * 4 * Engine.deltaTime, boatEngine.boat.velocity.y, 4);
+        Assert.Equal(2 * 2 * 5 * Engine.fixedDeltaTime, boatEngine.boat.velocity.x, 4);
+        Assert.Equal(2 * 2 * 4 * Engine.fixedDeltaTime, boatEngine.boat.velocity.y, 4);
 
         // The push is per physics step, however many frames it takes.
-        Engine.frameTime = Engine.deltaTime / 2;
+        Engine.frameTime = Engine.fixedDeltaTime / 2;
         Run(4);
-        Assert.Equal(4 * 2 * 5 * Engine.deltaTime, boatEngine.boat.velocity.x, 4);
+        Assert.Equal(4 * 2 * 5 * Engine.fixedDeltaTime, boatEngine.boat.velocity.x, 4);
     }
 
     [Fact]
@@ -244,10 +244,10 @@ public class GameTests
         force.fish = fish.AddComponent<Rigidbody>();
         force.speed = 3;
         Run(2);
-        Assert.Equal((2 * 3 * Engine.deltaTime, 0f), (force.fish.velocity.x, force.fish.velocity.y));
+        Assert.Equal((2 * 3 * Engine.fixedDeltaTime, 0f), (force.fish.velocity.x, force.fish.velocity.y));
 
-        Engine.frameTime = Engine.deltaTime / 2;
+        Engine.frameTime = Engine.fixedDeltaTime / 2;
         Run(4);
-        Assert.Equal(4 * 3 * Engine.deltaTime, force.fish.velocity.x, 4);
+        Assert.Equal(4 * 3 * Engine.fixedDeltaTime, force.fish.velocity.x, 4);
     }
 }

@@ -10,10 +10,10 @@ namespace UnityEngine
     public static class Engine
     {
         /// <summary>Seconds of one physics step.</summary>
-        public const float deltaTime = 0.02f;
+        public const float fixedDeltaTime = 0.02f;
 
         /// <summary>Seconds of one frame: each frame runs as many physics steps as the time passed holds.</summary>
-        public static float frameTime = deltaTime;
+        public static float frameTime = fixedDeltaTime;
         private static float unstepped;
 
         internal static readonly List<GameObject> scene = new List<GameObject>();
@@ -30,7 +30,7 @@ namespace UnityEngine
         {
             scene.Clear();
             destroyed.Clear();
-            frameTime = deltaTime;
+            frameTime = fixedDeltaTime;
             unstepped = 0;
             Input.Hold();
         }
@@ -52,12 +52,12 @@ namespace UnityEngine
             }
             foreach (MonoBehaviour script in scripts.Where(s => s.started && Runs(s)))
                 Call(script, "Update");
-            for (unstepped += frameTime; unstepped >= deltaTime; unstepped -= deltaTime)
+            for (unstepped += frameTime; unstepped >= fixedDeltaTime; unstepped -= fixedDeltaTime)
             {
                 foreach (MonoBehaviour script in scripts.Where(s => s.started && Runs(s)))
                     Call(script, "FixedUpdate");
                 foreach (Component component in scene.Where(g => g.activeInHierarchy).SelectMany(g => g.components).ToList())
-                    component.Step(deltaTime);
+                    component.Step(fixedDeltaTime);
             }
             foreach (GameObject gone in destroyed)
             {
@@ -101,7 +101,7 @@ namespace UnityEngine
     public static class Time
     {
         public static float deltaTime => Engine.frameTime;
-        public static float fixedDeltaTime => Engine.deltaTime;
+        public static float fixedDeltaTime => Engine.fixedDeltaTime;
     }
 
     public enum KeyCode { A, S, D, F, G, H, J, K, L, Period, Comma, M, N, B, V, C, X, Z, Semicolon, Slash, Quote, Space }

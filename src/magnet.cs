@@ -57,6 +57,8 @@ public class magnet : MonoBehaviour
     void Update()
     {
         velocity = circleRb.velocity.magnitude;
+        // The share of a physics step this frame takes, so the frames of one step add one step's force.
+        float stepShare = Time.deltaTime / Time.fixedDeltaTime;
 
         // if mouse input, temp multiply by 2
         if (Input.anyKeyDown)
@@ -84,21 +86,21 @@ public class magnet : MonoBehaviour
             // at 2 units it is 12 times.
             Vector2 toCenter = -distanceToCenter * 1.5f * powerClick * Mathf.Abs(distanceToCenter.magnitude) * Mathf.Abs(distanceToCenter.magnitude);
 
-            circleRb.AddForce(toCenter * (Time.deltaTime / Time.fixedDeltaTime));
+            circleRb.AddForce(toCenter * stepShare);
 
 
             if (left != null)
             {
                 // Sqrt of speed, so a ball moving at 4 lifts its neighbour by 2 times 0.18, which
                 // is 0.36.
-                left.circleRb.AddForce(Vector2.up * Mathf.Sqrt(velocity) * wavesize * (Time.deltaTime / Time.fixedDeltaTime));
+                left.circleRb.AddForce(Vector2.up * Mathf.Sqrt(velocity) * wavesize * stepShare);
 
             }
 
             // The right neighbour is lifted only while this ball moves slower than 3.
             if (right != null && velocity < 3f)
             {
-                right.circleRb.AddForce(Vector2.up * Mathf.Sqrt(velocity) * wavesize * (Time.deltaTime / Time.fixedDeltaTime));
+                right.circleRb.AddForce(Vector2.up * Mathf.Sqrt(velocity) * wavesize * stepShare);
             }
         } else
         {
@@ -106,7 +108,7 @@ public class magnet : MonoBehaviour
             // offset.
             circleRb.velocity = Vector2.zero;
             Vector2 toCenter = -distanceToCenter * 5;
-            circleRb.AddForce(toCenter * (Time.deltaTime / Time.fixedDeltaTime));
+            circleRb.AddForce(toCenter * stepShare);
 
         }
 
